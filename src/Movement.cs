@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds a move direction for a CharacterController; the input read in MoveVertical is not yet
-/// applied to it.
+/// Moves a CharacterController by the input read in MoveVertical.
 /// </summary>
 public class Movement : MonoBehaviour {
 	private CharacterController cc;
@@ -21,9 +20,9 @@ public class Movement : MonoBehaviour {
 	public void MoveVertical(){
 		Vector3 forward = new Vector3(Input.GetAxis("Up"),  0,Input.GetAxis("Vertical"));
 		
-		// Converts the stored direction from local to world space; each call reapplies the current
-		// rotation.
-		moveDirection = this.transform.TransformDirection(moveDirection);
-		
+		// Converts the read direction from local to world space and moves at MoveSpeed.
+		moveDirection = this.transform.TransformDirection(forward);
+		moveDirection *= MoveSpeed;
+		cc.Move(moveDirection * Time.deltaTime);
 	}	
 }
