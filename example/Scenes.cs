@@ -134,7 +134,9 @@ public static partial class Host {
 		bites.officer = bites.mofficer = Hidden ("officer");
 		bites.CivilianMother = bites.mcmother = Hidden ("CivilianMother");
 		bites.cf02 = Hidden ("cf02");
-		bites.BloodSplatters = Make ("BloodSplatters", Hidden ("Prefabs").transform);
+		GameObject prefabs = Make ("Prefabs");
+		prefabs.SetActive (false);
+		bites.BloodSplatters = Make ("BloodSplatters", prefabs.transform);
 		watched.Add ("BloodSplatters(Clone)");
 
 		foreach (string tag in new[] { "Civilians", "Civilian_Female01", "Civilian_Mother", "Officer", "Soldiers", "Boat", "Empty Boat", "Umbrella", "Ball", "Fishes" })
