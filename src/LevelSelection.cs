@@ -241,7 +241,7 @@ public class LevelSelection : MonoBehaviour
         if (isplaybuttonpressed)
         {
             if (imageFill.GetComponent<Image>().fillAmount >= 1)
-            { StartCoroutine(WaitAndStartGame(0)); }
+            { isplaybuttonpressed = false; StartCoroutine(WaitAndStartGame(0)); }
         }
     }
 

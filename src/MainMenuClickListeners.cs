@@ -78,6 +78,7 @@ public class MainMenuClickListeners : MonoBehaviour {
         {
 			
 			if (imageFill.GetComponent<UnityEngine.UI.Image>().fillAmount >= 1f) { 
+                isplaybuttonpressed = false;
                 StartCoroutine(WaitAndStartGame(0f));
             }
 

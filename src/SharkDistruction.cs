@@ -83,7 +83,7 @@ public class SharkDistruction : MonoBehaviour {
 			col.gameObject.tag = "Untagged";
 			
 			
-			GameObject obj = Instantiate(BloodSplatters, MeninMouth.transform.localPosition, Quaternion.identity) as GameObject;
+			GameObject obj = Instantiate(BloodSplatters, MeninMouth.transform.position, Quaternion.identity) as GameObject;
 			Destroy(obj.gameObject , 3);
 			
 			// Destroy runs at frame end, so the child disabled just after is still reachable this
@@ -108,7 +108,7 @@ public class SharkDistruction : MonoBehaviour {
 		{
 			mAudioScript.playMusic(12);
 			col.gameObject.tag = "Untagged";
-			GameObject obj = Instantiate(BloodSplatters, MeninMouth.transform.localPosition, Quaternion.identity) as GameObject;
+			GameObject obj = Instantiate(BloodSplatters, MeninMouth.transform.position, Quaternion.identity) as GameObject;
 			Destroy(obj.gameObject , 3);
 			Destroy(col.gameObject);
 			Female.SetActive(true);
@@ -126,7 +126,7 @@ public class SharkDistruction : MonoBehaviour {
 		{
 			mAudioScript.playMusic(12);
 			col.gameObject.tag = "Untagged";
-			GameObject obj = Instantiate(BloodSplatters, MeninMouth.transform.localPosition, Quaternion.identity) as GameObject;
+			GameObject obj = Instantiate(BloodSplatters, MeninMouth.transform.position, Quaternion.identity) as GameObject;
 			Destroy(obj.gameObject , 3);
 			Destroy(col.gameObject);
 			CivilianMother.SetActive(true);
@@ -144,7 +144,7 @@ public class SharkDistruction : MonoBehaviour {
 		{
 			mAudioScript.playMusic(12);
 			col.gameObject.tag = "Untagged";
-			GameObject obj = Instantiate(BloodSplatters, MeninMouth.transform.localPosition, Quaternion.identity) as GameObject;
+			GameObject obj = Instantiate(BloodSplatters, MeninMouth.transform.position, Quaternion.identity) as GameObject;
 			Destroy(obj.gameObject , 3);
 			Destroy(col.gameObject);
 			officer.SetActive(true);
@@ -161,7 +161,7 @@ public class SharkDistruction : MonoBehaviour {
 		{
 			mAudioScript.playMusic(12);
 			col.gameObject.tag = "Untagged";
-			GameObject obj = Instantiate(BloodSplatters, MeninMouth.transform.localPosition, Quaternion.identity) as GameObject;
+			GameObject obj = Instantiate(BloodSplatters, MeninMouth.transform.position, Quaternion.identity) as GameObject;
 			Destroy(obj.gameObject , 3);
 			Destroy(col.gameObject);
 			MeninMouth.SetActive(true);

@@ -31,9 +31,8 @@ public class SharkJump : MonoBehaviour {
         moveDirection.y -= gravity * Time.deltaTime;
         CharacterController controller = (CharacterController)GetComponent(typeof(CharacterController));
         CollisionFlags flags = controller.Move(moveDirection * Time.deltaTime);
-        // grounded is set after every move without checking flags, so input and jumping are read
-        // every fixed step.
-        grounded = true;
+        // Input and jumping are read only after a move that collided below.
+        grounded = (flags & CollisionFlags.CollidedBelow) != 0;
     }
 
     void Update()

@@ -132,7 +132,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public enum CollisionFlags { None }
+	public enum CollisionFlags { None, CollidedBelow = 4 }
 
 	public class CharacterController : Component {
 		public CollisionFlags Move (Vector3 motion) {

@@ -41,11 +41,10 @@ public class LevelsTests {
 	}
 
 	[Fact]
-	public void SteeringMovesSidewaysAndJumps () {
-		Play (1, "input Horizontal 1", "wait 1", "input Horizontal 0");
-		Assert.Equal (6, Game.Shark.x, 1);
-		Game.Do ("input j 1", "wait 0.1");
-		Assert.Equal (-0.7f, Game.Shark.y, 3);
+	public void OffTheGroundSteeringAndHeldJumpDoNothing () {
+		Play (1, "input Horizontal 1", "input j 1", "touch 5 -3", "wait 0.5");
+		Assert.Equal (0, Game.Shark.x, 3);
+		Assert.Equal (0.5f, Game.Shark.y, 1);
 	}
 
 	[Fact]
@@ -113,6 +112,7 @@ public class LevelsTests {
 		output = Game.Do ("wait 2");
 		Assert.Contains ("FailPanel", output);
 		Assert.Contains ("HealthBar: fill 0.10", output);
-		Assert.Contains ("EnemySoldier plays Idle", Game.Do ("input Horizontal -1", "wait 1"));
+		GameObject.FindWithTag ("Player").transform.position = new Vector3 (-6, -1, 0);
+		Assert.Contains ("EnemySoldier plays Idle", Game.Do ("wait 1"));
 	}
 }
