@@ -29,7 +29,7 @@ public class SharkJump : MonoBehaviour {
 
         // Gravity builds up each step and is only reset when grounded rebuilds moveDirection.
         moveDirection.y -= gravity * Time.deltaTime;
-        CharacterController controller = (CharacterController)GetComponent(typeof(CharacterController));
+        CharacterController controller = GetComponent<CharacterController>();
         CollisionFlags flags = controller.Move(moveDirection * Time.deltaTime);
         // Input and jumping are read only after a move that collided below.
         grounded = (flags & CollisionFlags.CollidedBelow) != 0;

@@ -51,7 +51,6 @@ namespace UnityEngine {
 		public new string name { get { return gameObject.name; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
-		public Component GetComponent (Type type) { return gameObject.components.FirstOrDefault (type.IsInstanceOfType); }
 
 		internal void Send (string message, params object[] args) {
 			MethodInfo method = GetType ().GetMethod (message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
