@@ -40,7 +40,7 @@ public class AudioScript : MonoBehaviour {
 	private AudioSource 	MailBoxSource;
 	private AudioSource 	BrickWallCollisionSource;
 	private AudioSource 	MetalFenceSource;
-	private AudioSource 	StreetFenceSource;
+	private AudioSource 	StreetLightsSource;
 	private AudioSource 	BarrelSource;
 	private AudioSource 	woodenSource;
 
@@ -77,8 +77,7 @@ public class AudioScript : MonoBehaviour {
 		FenceCollisionSource = getAudioSource(FenceCollisionClip, false, false, 0.1f);
 		walkSource = getAudioSource(walkClip, false, false, 0.1f);
 		MailBoxSource = getAudioSource (MailBoxClip, false, false, 1);
-		// This source holds StreetLightsClip, and code 14 plays it.
-		StreetFenceSource = getAudioSource (StreetLightsClip, false, false, 1);
+		StreetLightsSource = getAudioSource (StreetLightsClip, false, false, 1);
 		runSource = getAudioSource(runClip, false, false, 0.1f);
 		BrickWallCollisionSource = getAudioSource(BrickWallCollisionClip, false, false, 0.5f);
 		TreeSource = getAudioSource (TreeClip, false, false, 1);
@@ -105,7 +104,7 @@ public class AudioScript : MonoBehaviour {
 	//11 Tree
 	//12 Car Collosion
 	//13 Metal Fence
-	//14 Street Fence
+	//14 Street Lights
 	//15 Barrel
 	public void playMusic(int animation)
 	{
@@ -150,7 +149,7 @@ public class AudioScript : MonoBehaviour {
 			else if (animation == 13)
 				MetalFenceSource.Play();
 			else if (animation == 14) {
-				StreetFenceSource.Play();
+				StreetLightsSource.Play();
 			}
 			else if (animation == 15) {
 				BarrelSource.Play();
