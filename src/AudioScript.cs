@@ -88,9 +88,9 @@ public class AudioScript : MonoBehaviour {
 		woodenSource = getAudioSource (woodenclip, false, false, 1);
 	}
 	/// <summary>
-	/// Playmusic the specified animation.
+	/// Playmusic the specified code.
 	/// </summary>
-	/// <param name="animation">Animation.</param>
+	/// <param name="code">Code.</param>
 	//0 house
 	//1 container
 	//2 trash
@@ -106,7 +106,7 @@ public class AudioScript : MonoBehaviour {
 	//13 Metal Fence
 	//14 Street Lights
 	//15 Barrel
-	public void playMusic(int animation)
+	public void playMusic(int code)
 	{
 		// With sounds off, the only code handled is -2, which stops the music. With sounds on, -2
 		// matches no branch, so the music keeps playing.
@@ -114,52 +114,52 @@ public class AudioScript : MonoBehaviour {
 			// Codes 0, 1, 5, 6, 7, 9, 11 and 12 are ignored while their clip is still playing, so
 			// repeated triggers don't restart it. Codes -1, 2, 3, 4, 8, 13, 14, 15 and 16 restart
 			// from the start on every call. Code 10 and codes outside -1..16 do nothing.
-			if (animation == 0 && !HouseCollisionSource.isPlaying)
+			if (code == 0 && !HouseCollisionSource.isPlaying)
 		        		HouseCollisionSource.Play ();
-			else if (animation == 1 && !ContainerCollisionSource.isPlaying)
+			else if (code == 1 && !ContainerCollisionSource.isPlaying)
 				ContainerCollisionSource.Play ();
-			else if (animation == 3)
+			else if (code == 3)
 				SignBoardSource.Play ();
-			else if (animation == 4)
+			else if (code == 4)
 				HydrantsSource.Play ();
-			else if (animation == 2)
+			else if (code == 2)
 				TrashCollisionSource.Play ();
-			else if (animation == -1)
+			else if (code == -1)
 				bgMusicAudioSource.Play ();
-			else if (animation == 5) {
+			else if (code == 5) {
 				if(!FenceCollisionSource.isPlaying)
 				FenceCollisionSource.Play ();
 			}
-			else if (animation == 6) {
+			else if (code == 6) {
 				if(!walkSource.isPlaying)
 				walkSource.Play ();
 			}
-			else if (animation == 7) {
+			else if (code == 7) {
 				if(!runSource.isPlaying)
 				runSource.Play ();
 			}
-			else if (animation == 8)
+			else if (code == 8)
 				BrickWallCollisionSource.Play ();
-			else if (animation == 9 && !MailBoxSource.isPlaying)
+			else if (code == 9 && !MailBoxSource.isPlaying)
                 		MailBoxSource.Play ();
-            else if (animation == 11 && !TreeSource.isPlaying)
+            else if (code == 11 && !TreeSource.isPlaying)
                 TreeSource.Play();
-			else if (animation == 12 && !CarCollisonSource.isPlaying)
+			else if (code == 12 && !CarCollisonSource.isPlaying)
 				CarCollisonSource.Play();
-			else if (animation == 13)
+			else if (code == 13)
 				MetalFenceSource.Play();
-			else if (animation == 14) {
+			else if (code == 14) {
 				StreetLightsSource.Play();
 			}
-			else if (animation == 15) {
+			else if (code == 15) {
 				BarrelSource.Play();
 			}
-			else if (animation == 16)
+			else if (code == 16)
 				woodenSource.Play();
 		}
 		else
 		{
-			if(animation == -2)
+			if(code == -2)
 				bgMusicAudioSource.Stop();
 		}
 		}
